@@ -250,7 +250,7 @@ namespace PhotosAnalyzer
 
             foreach (PropertyItem property in bmp.PropertyItems)
             {
-                exifDictionary.Add(property.Id, property.Value);
+                exifDictionary[property.Id] = property.Value;
             }
             // Disposing releases the file handle that GDI+ holds while the Bitmap lives. Only the
             // dictionary is used after this.
