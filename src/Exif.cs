@@ -81,11 +81,15 @@ namespace PhotosAnalyzer
                 if (exifDictionary.ContainsKey(PropertyTag_FocalLength))
                 {
                     // Numerator is read at byte offset 0 and denominator at offset 4, both as
-                    // Int16.
-                    int dividend = BitConverter.ToInt16(exifDictionary[PropertyTag_FocalLength], 0);
-                    int divisor = BitConverter.ToInt16(exifDictionary[PropertyTag_FocalLength], 4);
-                    // Whole values skip the decimal: 35/1 gives "35mm", 185/10 gives "18.5mm". A
-                    // zero denominator makes the decimal division throw.
+                    // UInt32.
+                    long dividend = BitConverter.ToUInt32(exifDictionary[PropertyTag_FocalLength], 0);
+                    long divisor = BitConverter.ToUInt32(exifDictionary[PropertyTag_FocalLength], 4);
+                    // A zero denominator, such as 0/0 from a lens that reports nothing, means no data.
+                    if (divisor == 0)
+                    {
+                        return NO_DATA_TEXT;
+                    }
+                    // Whole values skip the decimal: 35/1 gives "35mm", 185/10 gives "18.5mm".
                     if (divisor != 1)
                     {
                         return ((decimal)dividend / (decimal)divisor).ToString("F1") + "mm";
@@ -110,8 +114,12 @@ namespace PhotosAnalyzer
                 const int PropertyTag_FNumber = 0x829D;
                 if (exifDictionary.ContainsKey(PropertyTag_FNumber))
                 {
-                    int dividend = BitConverter.ToInt16(exifDictionary[PropertyTag_FNumber], 0);
-                    int divisor = BitConverter.ToInt16(exifDictionary[PropertyTag_FNumber], 4);
+                    long dividend = BitConverter.ToUInt32(exifDictionary[PropertyTag_FNumber], 0);
+                    long divisor = BitConverter.ToUInt32(exifDictionary[PropertyTag_FNumber], 4);
+                    if (divisor == 0)
+                    {
+                        return NO_DATA_TEXT;
+                    }
                     // 28/10 gives "F2.8"; 8/1 gives "F8.0".
                     return "F" + ((decimal)dividend / (decimal)divisor).ToString("F1");
                 }
@@ -129,8 +137,12 @@ namespace PhotosAnalyzer
                 const int PropertyTag_ShutterSpeed = 0x829A;
                 if (exifDictionary.ContainsKey(PropertyTag_ShutterSpeed))
                 {
-                    int dividend = BitConverter.ToInt16(exifDictionary[PropertyTag_ShutterSpeed], 0);
-                    int divisor = BitConverter.ToInt16(exifDictionary[PropertyTag_ShutterSpeed], 4);
+                    long dividend = BitConverter.ToUInt32(exifDictionary[PropertyTag_ShutterSpeed], 0);
+                    long divisor = BitConverter.ToUInt32(exifDictionary[PropertyTag_ShutterSpeed], 4);
+                    if (divisor == 0)
+                    {
+                        return NO_DATA_TEXT;
+                    }
                     // A numerator larger than the denominator means one second or longer. Equal
                     // values, such as 1/1, take the else branch and print "1/1sec".
                     if (divisor < dividend)
@@ -166,7 +178,7 @@ namespace PhotosAnalyzer
                 if (exifDictionary.ContainsKey(PropertyTag_Iso))
                 {
                     // Only the first two bytes are read as the ISO value.
-                    return BitConverter.ToInt16(exifDictionary[PropertyTag_Iso], 0).ToString();
+                    return BitConverter.ToUInt16(exifDictionary[PropertyTag_Iso], 0).ToString();
                 }
                 return NO_DATA_TEXT;
             }

@@ -93,6 +93,7 @@ namespace PhotosAnalyzer.Tests
                 var rows = form.Files.Items.Cast<ListViewItem>()
                     .ToDictionary(x => x.Text, x => x.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(8).Select(s => s.Text.TrimEnd('\0')).ToArray());
                 Assert.Equal(new[] { "a.jpg", "CamA", "LensX", "35mm", "F2.8", "1/250sec", "100", "Aperture-priority AE" }, rows["a.jpg"]);
+                // d.jpg の焦点距離・F値・シャッタースピードは 0/0
                 Assert.Equal(new[] { "d.jpg", "No Data", "No Data", "No Data", "No Data", "No Data", "No Data", "No Data" }, rows["d.jpg"]);
                 Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg", "d.jpg" }, rows.Keys.OrderBy(x => x));
 
