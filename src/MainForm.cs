@@ -285,15 +285,26 @@ namespace PhotosAnalyzer
             base.OnDragDrop(e);
             string[] array = e.Data.GetData(DataFormats.FileDrop) as string[];
 
-            // フォルダかファイルか
-            setFilesFromDnd(array);
+            // 読込中はDoEventsで次のドロップや初期化が割り込まないようにする
+            this.AllowDrop = false;
+            buttonInitial.Enabled = false;
+            try
+            {
+                // フォルダかファイルか
+                setFilesFromDnd(array);
 
-            // Exif取得
-            setPhotoData();
+                // Exif取得
+                setPhotoData();
 
-            // view更新
-            updateListViewFiles();
-            updateListViewResult();
+                // view更新
+                updateListViewFiles();
+                updateListViewResult();
+            }
+            finally
+            {
+                this.AllowDrop = true;
+                buttonInitial.Enabled = true;
+            }
         }
 
         /// <summary>

@@ -100,6 +100,23 @@ namespace PhotosAnalyzer.Tests
                 form.Drop("a.jpg", "b.jpg", "note.txt");
                 Assert.Equal(4, form.Files.Items.Count);
                 Assert.Equal("ファイル数:4", form.Status);
+
+                // 読込中のドロップと初期化は受け付けない
+                bool allowDrop = true;
+                var timer = new Timer { Interval = 1 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    allowDrop = form.AllowDrop;
+                    form.Find<Button>("buttonInitial").PerformClick();
+                };
+                timer.Start();
+                System.Threading.Thread.Sleep(20);
+                form.Drop("c.jpg");
+                Assert.False(allowDrop);
+                Assert.True(form.AllowDrop);
+                Assert.Equal(4, form.Files.Items.Count);
+                Assert.Equal("ファイル数:4", form.Status);
             }
         }
 
