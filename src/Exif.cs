@@ -92,7 +92,7 @@ namespace PhotosAnalyzer
                     // Whole values skip the decimal: 35/1 gives "35mm", 185/10 gives "18.5mm".
                     if (divisor != 1)
                     {
-                        return ((decimal)dividend / (decimal)divisor).ToString("F1") + "mm";
+                        return ((decimal)dividend / divisor).ToString("F1") + "mm";
                     }
                     else
                     {
@@ -121,7 +121,7 @@ namespace PhotosAnalyzer
                         return NO_DATA_TEXT;
                     }
                     // 28/10 gives "F2.8"; 8/1 gives "F8.0".
-                    return "F" + ((decimal)dividend / (decimal)divisor).ToString("F1");
+                    return "F" + ((decimal)dividend / divisor).ToString("F1");
                 }
                 return NO_DATA_TEXT;
             }
@@ -147,7 +147,7 @@ namespace PhotosAnalyzer
                     // values, such as 1/1, take the else branch and print "1/1sec".
                     if (divisor < dividend)
                     {
-                        decimal tmp = (decimal)dividend / ((decimal)divisor);
+                        decimal tmp = (decimal)dividend / divisor;
                         // Under ten seconds keeps one decimal (25/10 gives "2.5sec"); ten or more
                         // prints whole seconds (30/1 gives "30sec").
                         if (new decimal(10) > tmp)
@@ -160,7 +160,7 @@ namespace PhotosAnalyzer
                     {
                         // The denominator is divided by the numerator and rounded: 1/250 gives
                         // "1/250sec", 10/1600 gives "1/160sec".
-                        return String.Format("1/{0:F0}sec", (decimal)divisor / (decimal)dividend);
+                        return String.Format("1/{0:F0}sec", (decimal)divisor / dividend);
                     }
                 }
                 return NO_DATA_TEXT;

@@ -37,8 +37,8 @@ namespace PhotosAnalyzer
         /// </summary>
         private float getRatio()
         {
-            float wr = (float)canvas.Width / (float)(image.Width);
-            float hr = (float)canvas.Height / (float)(image.Height);
+            float wr = (float)canvas.Width / image.Width;
+            float hr = (float)canvas.Height / image.Height;
 
             if ( wr < hr )
             {
