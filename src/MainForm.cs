@@ -343,7 +343,7 @@ namespace PhotosAnalyzer
                 photoData.Add(str, new Exif(str));
                 messageBoxProgress.Run();
                 // DoEvents lets the progress dialog repaint between files on the UI thread.
-                System.Windows.Forms.Application.DoEvents();
+                Application.DoEvents();
             }
             messageBoxProgress.Close();
             messageBoxProgress.Dispose();
