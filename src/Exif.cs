@@ -150,7 +150,7 @@ namespace PhotosAnalyzer
                         decimal tmp = (decimal)dividend / divisor;
                         // Under ten seconds keeps one decimal (25/10 gives "2.5sec"); ten or more
                         // prints whole seconds (30/1 gives "30sec").
-                        if (new decimal(10) > tmp)
+                        if (tmp < 10)
                         {
                             return String.Format("{0:F1}sec", tmp);
                         }

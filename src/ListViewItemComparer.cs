@@ -123,8 +123,8 @@ namespace PhotosAnalyzer
             yy = yy.Replace("%", "");
 
             // 数値化
-            decimal xxx = new decimal();
-            decimal yyy = new decimal();
+            decimal xxx;
+            decimal yyy;
 
             // If either text fails to parse, such as "No Data", the pair compares equal.
             if (!decimal.TryParse(xx, out xxx))
@@ -185,7 +185,7 @@ namespace PhotosAnalyzer
             str = str.Replace("sec", "");
 
             // 除算スラッシュがなければそのまま数値化
-            decimal data = new decimal(0.1);
+            decimal data;
 
             // "2.5" becomes 2.5. A failed TryParse sets data to 0, so "No Data" sorts as zero.
             if (!(str.Contains("/")))
@@ -199,10 +199,10 @@ namespace PhotosAnalyzer
 
             // "1/250" becomes 1 / 250 = 0.004. A part that fails to parse becomes 0, and a zero
             // denominator makes the division throw.
-            decimal arg1 = new decimal(0.1);
+            decimal arg1;
             decimal.TryParse(arr[0], out arg1);
 
-            decimal arg2 = new decimal(0.1);
+            decimal arg2;
             decimal.TryParse(arr[1], out arg2);
 
             return (arg1 / arg2);

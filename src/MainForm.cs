@@ -164,7 +164,7 @@ namespace PhotosAnalyzer
             this.listViewFiles.Sorting = this.listViewFiles.Sorting == SortOrder.Descending ? SortOrder.Ascending : SortOrder.Descending;
 
             // 所定の比較モード
-            ListViewItemComparer.ComparerMode mode = new ListViewItemComparer.ComparerMode();
+            ListViewItemComparer.ComparerMode mode = ListViewItemComparer.ComparerMode.String;
             // Each click flips Sorting whatever the column. The first click gives Descending
             // because the initial value is None.
             switch (e.Column)
@@ -219,7 +219,7 @@ namespace PhotosAnalyzer
             this.listViewResult.Sorting = this.listViewResult.Sorting == SortOrder.Descending ? SortOrder.Ascending : SortOrder.Descending;
 
             // 所定の比較モード
-            ListViewItemComparer.ComparerMode mode = new ListViewItemComparer.ComparerMode();
+            ListViewItemComparer.ComparerMode mode = ListViewItemComparer.ComparerMode.String;
             // Combo index 6, the exposure mode, falls to String through the default case.
             if (e.Column == 0)
             {
