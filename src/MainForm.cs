@@ -314,11 +314,10 @@ namespace PhotosAnalyzer
         private void setFilesFromDnd(string[] array)
         {
             // listに変換
-            List<string> tmpFiles = new List<string>();
             // Only the first entry is tested. If it is a folder, only the folder's top-level files
             // are taken and other dropped items are ignored; otherwise every entry is treated as a
             // file.
-            tmpFiles = Directory.Exists(array[0]) ? new List<string>(Directory.GetFiles(array[0])) : new List<string>(array);
+            List<string> tmpFiles = Directory.Exists(array[0]) ? new List<string>(Directory.GetFiles(array[0])) : new List<string>(array);
 
             // Jpeg以外を除外
             tmpFiles.RemoveAll(x => !Utility.IsJpeg(x));
@@ -360,8 +359,7 @@ namespace PhotosAnalyzer
             listViewFiles.BeginUpdate();
             foreach (string file in files)
             {
-                var item = photoData[file].GetListViewItems();
-                listViewFiles.Items.Add(item);
+                listViewFiles.Items.Add(photoData[file].GetListViewItems());
 
                 // インデックスを作る
                 fileIndex.Add(file);
