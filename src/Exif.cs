@@ -290,7 +290,7 @@ namespace PhotosAnalyzer
             return NO_DATA_TEXT;
         }
 
-        public ListViewItem GetListViewItems()
+        public ListViewItem GetListViewItem()
         {
             // The order must match the column headers added in MainForm. Path is the ninth value,
             // at index 8, has no header, and is read back by the preview.

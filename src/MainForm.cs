@@ -88,7 +88,7 @@ namespace PhotosAnalyzer
             // Headers must be clickable for ColumnClick to be raised.
             listViewFiles.HeaderStyle = ColumnHeaderStyle.Clickable;
             listViewFiles.ColumnClick += listViewFiles_ColumnClick;
-            // The header order must match Exif.GetListViewItems and the column switch in
+            // The header order must match Exif.GetListViewItem and the column switch in
             // listViewFiles_ColumnClick.
             listViewFiles.Columns.Add("ファイル名", 100);
             listViewFiles.Columns.Add("カメラ", 100);
@@ -138,7 +138,7 @@ namespace PhotosAnalyzer
 
             // PictureBoxにプレビュー表示
             ListViewItem item = listViewFiles.SelectedItems[0];
-            // Subitem 8 holds the full path appended last by GetListViewItems.
+            // Subitem 8 holds the full path appended last by GetListViewItem.
             new Preview(pictureBoxPreview, item.SubItems[8].Text).Draw();
         }
 
@@ -359,7 +359,7 @@ namespace PhotosAnalyzer
             listViewFiles.BeginUpdate();
             foreach (string file in files)
             {
-                listViewFiles.Items.Add(photoData[file].GetListViewItems());
+                listViewFiles.Items.Add(photoData[file].GetListViewItem());
 
                 // インデックスを作る
                 fileIndex.Add(file);

@@ -26,7 +26,7 @@ namespace PhotosAnalyzer.Tests
             var c = new Exif(Path.Combine(TestForm.Photos, "c.jpg"));
             Assert.Equal(new[] { "CamB", "LensY", "50mm", "F4.0", "30sec", "200", "Manual", "No Data" },
                 new[] { tag(c, 0), tag(c, 1), tag(c, 2), tag(c, 3), tag(c, 4), tag(c, 5), tag(c, 6), tag(c, 7) });
-            Assert.Equal(c.Path, c.GetListViewItems().SubItems[8].Text);
+            Assert.Equal(c.Path, c.GetListViewItem().SubItems[8].Text);
         }
 
         private static int compare(ListViewItemComparer.ComparerMode mode, SortOrder order, string x, string y)
