@@ -134,11 +134,11 @@ namespace PhotosAnalyzer
         {
             get
             {
-                const int PropertyTag_ShutterSpeed = 0x829A;
-                if (exifDictionary.ContainsKey(PropertyTag_ShutterSpeed))
+                const int PropertyTag_ExposureTime = 0x829A;
+                if (exifDictionary.ContainsKey(PropertyTag_ExposureTime))
                 {
-                    long dividend = BitConverter.ToUInt32(exifDictionary[PropertyTag_ShutterSpeed], 0);
-                    long divisor = BitConverter.ToUInt32(exifDictionary[PropertyTag_ShutterSpeed], 4);
+                    long dividend = BitConverter.ToUInt32(exifDictionary[PropertyTag_ExposureTime], 0);
+                    long divisor = BitConverter.ToUInt32(exifDictionary[PropertyTag_ExposureTime], 4);
                     if (divisor == 0)
                     {
                         return NO_DATA_TEXT;
