@@ -403,8 +403,8 @@ namespace PhotosAnalyzer
                 // Example: 3 of 8 photos gives 0.375, shown as "37.50%". An empty photoData leaves
                 // tmpSet empty, so the division never runs with a zero count.
                 int counter = Utility.ListDuplicateCouter(tmpList, str);
-                decimal cameraRate = (decimal)counter / tmpList.Count;
-                string[] dt = { str, counter.ToString(), String.Format("{0:P2}", cameraRate) };
+                decimal rate = (decimal)counter / tmpList.Count;
+                string[] dt = { str, counter.ToString(), String.Format("{0:P2}", rate) };
 
                 listViewResult.Items.Add(new ListViewItem(dt));
             }
