@@ -8,7 +8,7 @@ namespace PhotosAnalyzer
         private System.Windows.Forms.GroupBox groupBoxResult;
         private System.Windows.Forms.ListView listViewResult;
         private System.Windows.Forms.ComboBox comboBoxSubject;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelSubject;
         private System.Windows.Forms.Button buttonInitial;
         private System.Windows.Forms.GroupBox groupBoxHowto;
         private System.Windows.Forms.Label labelHowTo;
@@ -44,7 +44,7 @@ namespace PhotosAnalyzer
             groupBoxResult = new System.Windows.Forms.GroupBox();
             listViewResult = new System.Windows.Forms.ListView();
             comboBoxSubject = new System.Windows.Forms.ComboBox();
-            label1 = new System.Windows.Forms.Label();
+            labelSubject = new System.Windows.Forms.Label();
             buttonInitial = new System.Windows.Forms.Button();
             groupBoxHowto = new System.Windows.Forms.GroupBox();
             labelHowTo = new System.Windows.Forms.Label();
@@ -78,7 +78,7 @@ namespace PhotosAnalyzer
             //
             groupBoxResult.Controls.Add(listViewResult);
             groupBoxResult.Controls.Add(comboBoxSubject);
-            groupBoxResult.Controls.Add(label1);
+            groupBoxResult.Controls.Add(labelSubject);
             groupBoxResult.Location = new System.Drawing.Point(12, 195);
             groupBoxResult.Name = "groupBoxResult";
             groupBoxResult.Size = new System.Drawing.Size(406, 207);
@@ -102,14 +102,14 @@ namespace PhotosAnalyzer
             comboBoxSubject.Size = new System.Drawing.Size(121, 20);
             comboBoxSubject.TabIndex = 1;
             //
-            // label1
+            // labelSubject
             //
-            label1.Location = new System.Drawing.Point(7, 19);
-            label1.Name = "label1";
-            label1.Size = new System.Drawing.Size(67, 23);
-            label1.TabIndex = 0;
-            label1.Text = "分析対象：";
-            label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            labelSubject.Location = new System.Drawing.Point(7, 19);
+            labelSubject.Name = "labelSubject";
+            labelSubject.Size = new System.Drawing.Size(67, 23);
+            labelSubject.TabIndex = 0;
+            labelSubject.Text = "分析対象：";
+            labelSubject.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
             // buttonInitial
             //
