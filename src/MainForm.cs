@@ -24,7 +24,7 @@ namespace PhotosAnalyzer
         /// <summary>
         /// タイトルバー
         /// </summary>
-        public static string APLICATION_NAME = "Photos Analyzer ver.1.2.0";
+        public static string APPLICATION_NAME = "Photos Analyzer ver.1.2.0";
 
         /// <summary>
         /// コピーライト
@@ -74,7 +74,7 @@ namespace PhotosAnalyzer
             InitializeComponent();
 
             // フォームタイトルの設定
-            this.Text = APLICATION_NAME;
+            this.Text = APPLICATION_NAME;
 
             // D&D許可
             this.AllowDrop = true;

@@ -14,7 +14,7 @@ namespace PhotosAnalyzer
         {
             InitializeComponent();
 
-            labelName.Text = MainForm.APLICATION_NAME;
+            labelName.Text = MainForm.APPLICATION_NAME;
             labelCopyRight.Text = MainForm.COPY_RIGHT;
             labelUrl.Text = MainForm.MY_URL;
         }

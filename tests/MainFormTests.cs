@@ -221,7 +221,7 @@ namespace PhotosAnalyzer.Tests
                 };
                 timer.Start();
                 form.MenuItem(1, 1).PerformClick();
-                Assert.Contains(MainForm.APLICATION_NAME, texts);
+                Assert.Contains(MainForm.APPLICATION_NAME, texts);
                 Assert.Contains(MainForm.COPY_RIGHT, texts);
                 Assert.Contains(MainForm.MY_URL, texts);
             }
