@@ -402,7 +402,7 @@ namespace PhotosAnalyzer
             {
                 // Example: 3 of 8 photos gives 0.375, shown as "37.50%". An empty photoData leaves
                 // tmpSet empty, so the division never runs with a zero count.
-                int counter = Utility.ListDuplicateCouter(tmpList, str);
+                int counter = Utility.ListDuplicateCounter(tmpList, str);
                 decimal rate = (decimal)counter / tmpList.Count;
                 string[] dt = { str, counter.ToString(), String.Format("{0:P2}", rate) };
 

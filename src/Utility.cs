@@ -18,7 +18,7 @@ namespace PhotosAnalyzer
         }
 
         //count for duplicate string items in a list<string>
-        public static int ListDuplicateCouter(List<string> list, string str)
+        public static int ListDuplicateCounter(List<string> list, string str)
         {
             // Counts matches as how many items removing them drops from a copy, leaving the
             // caller's list unchanged.

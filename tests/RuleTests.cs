@@ -59,8 +59,8 @@ namespace PhotosAnalyzer.Tests
             Assert.False(Utility.IsJpeg("/photos/jpg"));
 
             var list = new List<string> { "a", "b", "a" };
-            Assert.Equal(2, Utility.ListDuplicateCouter(list, "a"));
-            Assert.Equal(0, Utility.ListDuplicateCouter(list, "c"));
+            Assert.Equal(2, Utility.ListDuplicateCounter(list, "a"));
+            Assert.Equal(0, Utility.ListDuplicateCounter(list, "c"));
             Assert.Equal(3, list.Count);
         }
     }
